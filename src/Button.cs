@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; it only marks the objects it is attached to.
+/// </summary>
+public class Button : MonoBehaviour
+{
+    
+}

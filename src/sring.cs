@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds no fields or methods.
+/// </summary>
+internal class sring
+{
+
+}
