@@ -18,7 +18,7 @@ public class Bip : MonoBehaviour
         ren = GetComponent<Renderer>();
     }
 
-    void Ubtade()
+    void Update()
     {
         //Animate the Material's Color between the two specified Colors
         ren.material.color = Color.Lerp(startColor, endColor, Mathf.PingPong(Time.time * speed, 1));

@@ -30,6 +30,7 @@ public class CursorManager : MonoBehaviour
             // Adding frameRate keeps an even cadence when a frame overshoots; frameRate is in
             // seconds.
             frameTimer += frameRate;
+            currentFrame = (currentFrame + 1) % frameCout;
 
             Cursor.SetCursor(cursorTextureArray[currentFrame], new Vector2(10, 10), CursorMode.Auto);
 

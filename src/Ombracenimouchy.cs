@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Ombracenimouchy : MonoBehaviour
 {
-    void Strart()
+    void Start()
     {
         GetComponent<DragandDrop>().enabled = false;
     
