@@ -140,8 +140,7 @@ namespace UnityEngine
             T component = new T { gameObject = this };
             foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                bool filled = typeof(UnityEvent).IsAssignableFrom(field.FieldType) || field.FieldType.IsArray
-                    || typeof(IList).IsAssignableFrom(field.FieldType);
+                bool filled = typeof(UnityEvent).IsAssignableFrom(field.FieldType) || typeof(IList).IsAssignableFrom(field.FieldType);
                 if (filled && field.GetValue(component) == null)
                 {
                     field.SetValue(component, field.FieldType.IsArray
