@@ -135,8 +135,7 @@ namespace UnityEngine
         {
             return new RaycastHit2D
             {
-                collider = Engine.scene.Where(gameObject => gameObject.activeInHierarchy).SelectMany(gameObject => gameObject.components)
-                    .OfType<Collider2D>().FirstOrDefault(collider => collider.enabled && collider.OverlapPoint(origin))
+                collider = Engine.ActiveComponents().OfType<Collider2D>().FirstOrDefault(collider => collider.enabled && collider.OverlapPoint(origin))
             };
         }
     }

@@ -61,10 +61,17 @@ namespace UnityEngine
             Input.mousePosition = new Vector3(0, 0, 0);
         }
 
+        /// <summary>
+        /// The components of the scene's active objects.
+        /// </summary>
+        internal static IEnumerable<Component> ActiveComponents()
+        {
+            return scene.Where(gameObject => gameObject.activeInHierarchy).SelectMany(gameObject => gameObject.components);
+        }
+
         private static void Run(string message, Func<MonoBehaviour, bool> due, Action<MonoBehaviour> mark)
         {
-            List<MonoBehaviour> behaviours = scene.Where(gameObject => gameObject.activeInHierarchy)
-                .SelectMany(gameObject => gameObject.components.OfType<MonoBehaviour>()).Where(due).ToList();
+            List<MonoBehaviour> behaviours = ActiveComponents().OfType<MonoBehaviour>().Where(due).ToList();
             foreach (MonoBehaviour behaviour in behaviours)
             {
                 if (behaviour != null && behaviour.gameObject.activeInHierarchy && due(behaviour))

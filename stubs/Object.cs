@@ -93,8 +93,7 @@ namespace UnityEngine
         /// </summary>
         public static T FindAnyObjectByType<T>() where T : Object
         {
-            return Engine.scene.Where(gameObject => gameObject.activeInHierarchy)
-                .SelectMany(gameObject => gameObject.components).OfType<T>().FirstOrDefault();
+            return Engine.ActiveComponents().OfType<T>().FirstOrDefault();
         }
     }
 
