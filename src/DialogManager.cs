@@ -69,8 +69,8 @@ public class DialogManager : MonoBehaviour
 
     public void UnlockNext()
     {
-        // Moves to the newly opened line before the count is raised.
-        currentLine = unlocked;
+        // Moves to the newly opened line before the count is raised; with every line open it stays on the last.
+        currentLine = Mathf.Clamp(unlocked, 0, dialogueLines.Count - 1);
         unlocked = Mathf.Clamp(unlocked + 1, 0, dialogueLines.Count);
 
         ShowCurrent();

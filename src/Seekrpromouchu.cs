@@ -55,7 +55,7 @@ public class Seekrpromouchu : MonoBehaviour
 
         
     }
-    public void OnMouseUpAsButton()
+    public void OnMouseUp()
     {
        
 

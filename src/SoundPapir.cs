@@ -14,7 +14,7 @@ public class SoundPapir : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The timer keeps counting below zero, so the source stays off until Soundpapir resets it.
+        // The timer keeps counting below zero, so the source stays off until Soundpapir or Soundmobil resets it.
         timer -= Time.deltaTime;
         if (timer <= 0f)
         {
@@ -34,6 +34,8 @@ public class SoundPapir : MonoBehaviour
     }
     public void Soundmobil()
     {
+        timer = audioSource.clip.length;
+        audioSource.enabled = true;
         audioSource.Play();
     }
 }

@@ -66,9 +66,21 @@ namespace UnityEngine
         /// </summary>
         public AudioClip lastOneShot { get; private set; }
 
+        /// <summary>
+        /// A disabled source does not play.
+        /// </summary>
         public void Play()
         {
-            isPlaying = true;
+            isPlaying = enabled;
+        }
+
+        /// <summary>
+        /// Switching the source on plays it, as play on awake (on by default) does; switching it
+        /// off stops it.
+        /// </summary>
+        internal override void EnabledChanged()
+        {
+            isPlaying = enabled;
         }
 
         public void PlayOneShot(AudioClip clip)

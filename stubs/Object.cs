@@ -187,7 +187,24 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled { get; set; } = true;
+        private bool isEnabled = true;
+
+        public bool enabled
+        {
+            get => isEnabled;
+            set
+            {
+                if (value != isEnabled)
+                {
+                    isEnabled = value;
+                    EnabledChanged();
+                }
+            }
+        }
+
+        internal virtual void EnabledChanged()
+        {
+        }
     }
 
     public class MonoBehaviour : Behaviour

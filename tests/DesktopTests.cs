@@ -226,13 +226,14 @@ public class DesktopTests : SceneTest
 
         Assert.False(paperSound.enabled);
         paper.Soundpapir();
-        Assert.True(paperSound.enabled);
+        Assert.True(paperSound.isPlaying);
         Assert.InRange(paperSound.time, 0, 8);
         Frames(19);
-        Assert.True(paperSound.enabled);
+        Assert.True(paperSound.isPlaying);
         Frames(2);
-        Assert.False(paperSound.enabled);
+        Assert.False(paperSound.isPlaying);
         paper.Soundmobil();
+        Frames(1);
         Assert.True(paperSound.isPlaying);
     }
 

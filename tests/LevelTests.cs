@@ -117,6 +117,9 @@ public class LevelTests : SceneTest
         Assert.Equal(("boss 1", "you 1", "1 / 1"), (dialog.bossText.text, dialog.youText.text, dialog.numberText.text));
         dialog.UnlockNext();
         Assert.Equal(("boss 2", "you 2", "2 / 2"), (dialog.bossText.text, dialog.youText.text, dialog.numberText.text));
+        dialog.UnlockNext();
+        dialog.UnlockNext();
+        Assert.Equal(("boss 3", "you 3", "3 / 3"), (dialog.bossText.text, dialog.youText.text, dialog.numberText.text));
     }
 
     [Fact]
@@ -259,7 +262,7 @@ public class LevelTests : SceneTest
         Assert.Equal(0, seeker.speed);
         Assert.False(seeker.enabled || snap.enabled || box.isTrigger);
         Assert.Equal(3, body.gravityScale);
-        fly.SendMessage("OnMouseUpAsButton");
+        fly.SendMessage("OnMouseUp");
         Assert.Equal(3, seeker.speed);
         web.gameObject.SendMessage("OnTriggerEnter2D", box);
         Assert.Equal(RigidbodyType2D.Static, web.bodyType);
