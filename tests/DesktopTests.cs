@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 11 to 20 of shared/JOBS.md: the camera, the phone, icons, ads, animations, sound,
+/// The desktop's scripts: the camera, the phone, icons, ads, animations, sound,
 /// cursors, the patrol, quitting and the dropdown sample.
 /// </summary>
 public class DesktopTests : SceneTest

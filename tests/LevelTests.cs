@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 10 of shared/JOBS.md: the first level's bugs, papers, dialogue and save file, and
+/// The first level's bugs, papers, dialogue and save file, and
 /// the scripts of the flies, the clock and the oven.
 /// </summary>
 public class LevelTests : SceneTest
