@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System;
 using UnityEngine;
-using System.Linq;
 
 public class FileHandler : MonoBehaviour
 {

@@ -272,21 +272,4 @@ namespace UnityEngine
         {
         }
     }
-
-    /// <summary>
-    /// Only imported by a script, never used.
-    /// </summary>
-    public class GraphicsBuffer
-    {
-    }
-}
-
-namespace UnityEngine.UI
-{
-    /// <summary>
-    /// Only here so the namespace that a script imports exists.
-    /// </summary>
-    public class Image : MonoBehaviour
-    {
-    }
 }
