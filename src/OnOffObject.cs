@@ -5,7 +5,7 @@ public class OnOffObject : MonoBehaviour
     SpriteRenderer[] m_Spriterenderers;
 
     bool Opasity;
-    bool BoxColider2D;
+    bool colliderOn;
     bool Mezernik;
 
     /// <summary>
@@ -18,13 +18,13 @@ public class OnOffObject : MonoBehaviour
         {
             if (Input.GetKeyDown(KeyCode.Space))
             {
-                BoxColider2D = true;
+                colliderOn = true;
                 Opasity = true;
                 Mezernik = true;
                
             }
             
-            if (BoxColider2D == true)
+            if (colliderOn == true)
             {
                 GetComponent<BoxCollider2D>().enabled = true;
             }
@@ -50,17 +50,17 @@ public class OnOffObject : MonoBehaviour
     /// <summary>
     /// Space clears the flags, then the collider is disabled and the alpha fades toward the target.
     /// </summary>
-    void ac(SpriteRenderer renderer, float targetAlpha)
+    void RestoreOpacity(SpriteRenderer renderer, float targetAlpha)
     {
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            BoxColider2D = false;
+            colliderOn = false;
             Opasity = false;
             Mezernik = false;
 
         }
 
-        if (BoxColider2D == false)
+        if (colliderOn == false)
         {
             GetComponent<BoxCollider2D>().enabled = false;
         }
@@ -73,7 +73,7 @@ public class OnOffObject : MonoBehaviour
             Color color = renderer.color;
             Color targetColor = new Color(color.r, color.g, color.b, Mathf.MoveTowards(color.a, targetAlpha, Time.deltaTime * 2));
             renderer.color = targetColor;
-            ac(renderer, 1f);
+            RestoreOpacity(renderer, 1f);
             Debug.Log("space key was pressed");
             
 

@@ -8,7 +8,7 @@ public class Seeker : MonoBehaviour
     private float delayTimer;
     public float maxDelay;
     private bool inDelay;
-    private bool BoxCollider2D;
+    private bool colliderOn;
 
     private Animator animator;
     public string parameterName;
@@ -29,9 +29,9 @@ public class Seeker : MonoBehaviour
         // turns on.
         if (Vector3.Distance(lastObjectPos, target.position) > 0.00001f) {
             inDelay = true;
-            BoxCollider2D = true;
+            colliderOn = true;
         }
-        if (BoxCollider2D)
+        if (colliderOn)
         {
             GetComponent<BoxCollider2D>().enabled = true;
         }
@@ -57,7 +57,7 @@ public class Seeker : MonoBehaviour
             gameObject.GetComponent<AudioSource>().enabled = false;
             inDelay = false;
             delayTimer = maxDelay;
-            BoxCollider2D = false;
+            colliderOn = false;
             SetBool(false);
         }
         // Stored after the checks so the next frame can compare against it.
