@@ -64,7 +64,7 @@ public class DialogManager : MonoBehaviour
         youText.text = dialogueLines[currentLine].youLine;
 
         // Shows the position against the unlocked count, for example "2 / 3".
-        numberText.text = (currentLine + 1).ToString() + " / " + (unlocked).ToString();
+        numberText.text = (currentLine + 1).ToString() + " / " + unlocked.ToString();
     }
 
     public void UnlockNext()

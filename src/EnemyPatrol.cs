@@ -21,8 +21,6 @@ public class EnemyPatrol : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector2 pointA = currentPoint.position - transform.position;
-
         if (currentPoint == PointB.transform)
         {
             // Moves right toward B and left toward A, so B must lie to the right of A.

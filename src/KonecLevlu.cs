@@ -79,6 +79,6 @@ public class KonecLevlu : MonoBehaviour
             if (progress.thresholdNum == next)
                 progress.onDone.Invoke();
         }
-        return num + 1;
+        return next;
     }
 }

@@ -25,8 +25,8 @@ public class Setkani : MonoBehaviour
             if (pecjeaktivni)
             {
                 Debug.Log("pecnenineniaktivni");
-                Pec.gameObject.GetComponent<Setkani>().enabled = true;
-                Pec.gameObject.GetComponent<BoxCollider2D>().enabled = true;
+                Pec.GetComponent<Setkani>().enabled = true;
+                Pec.GetComponent<BoxCollider2D>().enabled = true;
             }
             
             if (klecjeaktivni)
@@ -37,7 +37,6 @@ public class Setkani : MonoBehaviour
                 collision.gameObject.GetComponent<Seeker>().enabled = false;
                 brouci.Add(collision.gameObject);
                 FindAnyObjectByType<KonecLevlu>().AddBrouk();
-                collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                 collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                 collision.gameObject.GetComponent<AudioSource>().enabled = false;
             }

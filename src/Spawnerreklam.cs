@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class Spawnerreklam : MonoBehaviour
 {
-    public System.Collections.Generic.List<GameObject> reklamyPrefabs;
-    public System.Collections.Generic.List<Transform> positionsList;
+    public List<GameObject> reklamyPrefabs;
+    public List<Transform> positionsList;
 
     /// <summary>
     /// Creates a new copy of a random prefab at a random spot. The prefab and the spot are chosen

@@ -55,7 +55,6 @@ public class FileHandler : MonoBehaviour
         using (StreamWriter w = File.AppendText(GetSavefileName()))
         {
             w.WriteLine(thisFileName);
-            w.Close();
         }
     }
 
