@@ -64,7 +64,7 @@ public class DragAndDropLevl2 : MonoBehaviour
                     
                     rb.simulated = false;
                     col.isTrigger = true;
-                    NejblisiPavouk();
+                    NahodnyPavouk();
 
                 }
 
@@ -73,7 +73,7 @@ public class DragAndDropLevl2 : MonoBehaviour
             }
         }
     }
-    void NejblisiPavouk()
+    void NahodnyPavouk()
     {
         // One random index is picked and that spider is activated; with an empty list nothing is
         // activated.
