@@ -5,8 +5,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The desktop's scripts: the camera, the phone, icons, ads, animations, sound,
-/// cursors, the patrol, quitting and the dropdown sample.
+/// The desktop's scripts: the camera, the phone, icons, ads, animations, sound, cursors,
+/// the patrol, quitting and the dropdown sample.
 /// </summary>
 public class DesktopTests : SceneTest
 {

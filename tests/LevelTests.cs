@@ -6,8 +6,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The first level's bugs, papers, dialogue and save file, and
-/// the scripts of the flies, the clock and the oven.
+/// The first level's bugs, papers, dialogue and save file, and the scripts of the flies, the
+/// clock and the oven.
 /// </summary>
 public class LevelTests : SceneTest
 {
